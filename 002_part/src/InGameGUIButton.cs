@@ -348,12 +348,12 @@ public class InGameGUIButton : MonoBehaviour
           Application.OpenURL("market://details?id=com.renrivan.game.Mahjong2.ClassRoom&referrer=utm_source%3DHOMEPAGE%26utm_medium%3DMahjong2Home%26utm_campaign%3DMahjong2Home");
         }
         break;
-      // Returns home before the silent restore so the dialog does not stay open while it runs.
+      // Returns home before the restore so the dialog does not stay open while it runs.
       case enumButtonType.RestoreYes:
         Camera.main.GetComponent<MainHomeCamera>().PanelToDisplay = MainHomeCamera.enumPanelToDisplay.Home;
         Camera.main.GetComponent<MainHomeCamera>().switchDisplay();
         PluginScript.Instance.track("Restore/yes");
-        PluginScript.Instance.restorePurchaseSilent();
+        PluginScript.Instance.restorePurchases();
         break;
       default:
         break;

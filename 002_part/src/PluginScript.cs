@@ -1,6 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using AdProvider = AndroidPlugin.Adskit.AdProvider;
+using AdType = AndroidPlugin.Adskit.AdType;
+using AdPos = AndroidPlugin.Adskit.AdPos;
 
 
 /// <summary>
@@ -264,11 +267,11 @@ public class PluginScript : MonoBehaviour
 		 PubChooser.DeviceType type = PubChooser.getDeviceType();
 
 		 if (type == PubChooser.DeviceType.Phone && adType == AdType.BANNER)
-			AndroidPlugin.Adskit.addAdView(adKey, provider, adType, adPos, true);
+			AndroidPlugin.Adskit.addAdView(adKey, provider, adType, adPos);
 		 else if (type == PubChooser.DeviceType.SmallTablet && adType == AdType.LEADERBOARD)
-			AndroidPlugin.Adskit.addAdView(adKey, provider, AndroidPlugin.Adskit.AdType.LEADERBOARD, adPos, true);
+			AndroidPlugin.Adskit.addAdView(adKey, provider, AndroidPlugin.Adskit.AdType.LEADERBOARD, adPos);
 		 else if (type == PubChooser.DeviceType.BigTablet && adType == AdType.SMARTBANNER)
-			AndroidPlugin.Adskit.addAdView(adKey, provider, AndroidPlugin.Adskit.AdType.LEADERBOARD, adPos, true);
+			AndroidPlugin.Adskit.addAdView(adKey, provider, AndroidPlugin.Adskit.AdType.LEADERBOARD, adPos);
 	}
 
 	public void movePub(AdPos adPos)
@@ -491,7 +494,7 @@ public class PluginScript : MonoBehaviour
 	
 	public void showAskShare(string msg, string subject, string title)
 	{
-		Instance.showAskShare(msg, subject, title);
+		AndroidPlugin.Core.share(msg, subject, title, "");
 	}
 	public void share(string msg, string subject, string title, string shareURL)
 	{
@@ -499,7 +502,7 @@ public class PluginScript : MonoBehaviour
 	}
 	public void showAbout(string title, string html)
 	{
-		Instance.showAbout(title, html);
+		AndroidPlugin.Core.showBrowser("data:text/html," + System.Uri.EscapeDataString(html));
 	}
 	
 	/// <summary>
