@@ -30,7 +30,7 @@ public static class Program
 		Host.Reset ();
 		Scenes.Register ();
 		Host.LoadScene ("Loading");
-		Host.Frames (2);
+		Host.Frame ();
 	}
 
 	public static void Run (string line)

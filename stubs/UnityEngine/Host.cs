@@ -71,18 +71,13 @@ namespace UnityEngine
 		public static void Frame ()
 		{
 			WakeAll ();
-			List<MonoBehaviour> live = Behaviours ();
-			foreach (MonoBehaviour b in live)
-				if (!b.started && Alive (b)) {
-					b.started = true;
-					Call (b, "Start");
-				}
+			List<MonoBehaviour> live = StartAll ();
 			foreach (MonoBehaviour b in live)
 				if (b.started && Alive (b))
 					Call (b, "Update");
 			Resume (false);
 			Resume (true);
-			Time.time += Time.deltaTime;
+			Time._time += Time.deltaTime;
 			key = KeyCode.None;
 			tapped = null;
 			foreach (Object o in doomed.ToArray ())
@@ -92,7 +87,23 @@ namespace UnityEngine
 				string level = levelToLoad;
 				levelToLoad = null;
 				LoadScene (level);
+				StartAll ();
 			}
+		}
+
+		/// <summary>
+		/// Start for the scripts that have not had it; a scene loaded at the end of a frame gets it
+		/// there, so nothing sees it before.
+		/// </summary>
+		private static List<MonoBehaviour> StartAll ()
+		{
+			List<MonoBehaviour> live = Behaviours ();
+			foreach (MonoBehaviour b in live)
+				if (!b.started && Alive (b)) {
+					b.started = true;
+					Call (b, "Start");
+				}
+			return live;
 		}
 
 		public static void Frames (int count)
@@ -103,9 +114,9 @@ namespace UnityEngine
 
 		public static void SetScreen (int width, int height, float dpi)
 		{
-			Screen.width = width;
-			Screen.height = height;
-			Screen.dpi = dpi;
+			Screen._width = width;
+			Screen._height = height;
+			Screen._dpi = dpi;
 		}
 
 		/// <summary>

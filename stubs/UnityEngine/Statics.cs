@@ -8,9 +8,20 @@ namespace UnityEngine
 {
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 480;
-		public static int height { get; internal set; } = 800;
-		public static float dpi { get; internal set; } = 240;
+		internal static int _width = 480, _height = 800;
+		internal static float _dpi = 240;
+
+		public static int width {
+			get { return _width; }
+		}
+
+		public static int height {
+			get { return _height; }
+		}
+
+		public static float dpi {
+			get { return _dpi; }
+		}
 
 		public static ScreenOrientation orientation {
 			get { return width > height ? ScreenOrientation.LandscapeLeft : ScreenOrientation.Portrait; }
@@ -52,7 +63,11 @@ namespace UnityEngine
 			get { return 1f / 60f; }
 		}
 
-		public static float time { get; internal set; }
+		internal static float _time;
+
+		public static float time {
+			get { return _time; }
+		}
 	}
 
 	public static class Application
