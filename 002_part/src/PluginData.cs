@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 using AdProvider = AndroidPlugin.Adskit.AdProvider;
 using AdType = AndroidPlugin.Adskit.AdType;

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 
 namespace UnityEngine
@@ -135,11 +136,11 @@ namespace UnityEngine
 				byte[] bytes = values [k] as byte[];
 				shown [k] = bytes != null ? "byte[" + bytes.Length + "]" : values [k] is string ? "\"" + values [k] + "\"" : Convert.ToString (values [k]);
 			}
-			object result;
+			object result = null;
 			try {
 				result = m.Invoke (null, values);
 			} catch (TargetInvocationException e) {
-				throw e.InnerException;
+				ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
 			}
 			Debug.Log ("JNI " + m.DeclaringType.Name + "." + m.Name + "(" + string.Join (", ", shown) + ")" + (m.ReturnType == typeof(void) ? "" : " = " + result));
 			return result;
