@@ -52,6 +52,11 @@ public static class Program
 			Host.PressKey ((KeyCode)Enum.Parse (typeof(KeyCode), words [1]));
 			break;
 		case "send":
+			// Only the store answers a purchase, and the store stand-in answers unpaid.
+			if (words.Length > 2 && words [2] == "onPurchase") {
+				Console.WriteLine ("onPurchase comes from the store alone: not sent");
+				return;
+			}
 			UnityPlayer.UnitySendMessage (words [1], words [2], words.Length > 3 ? words [3] : "");
 			break;
 		case "screen":

@@ -26,13 +26,16 @@ public static class Scenes
 		InApp product = new InApp ();
 		product.identifier = "remove_ads";
 		plugin.listInApp.Add (product);
-		PubAndroid banner = new PubAndroid ();
-		banner.identifier = "banner";
-		banner.provider = Adskit.AdProvider.ADMOBMEDIATION;
-		banner.type = Adskit.AdType.BANNER;
-		banner.posX = Adskit.AdPos.CENTER_HORIZONTAL;
-		banner.posY = Adskit.AdPos.BOTTOM;
-		plugin.listPubAndroid.Add (banner);
+		// One banner per device class that PluginScript.initPub takes: phone, small and big tablet.
+		foreach (Adskit.AdType type in new Adskit.AdType[] { Adskit.AdType.BANNER, Adskit.AdType.LEADERBOARD, Adskit.AdType.SMARTBANNER }) {
+			PubAndroid banner = new PubAndroid ();
+			banner.identifier = type.ToString ().ToLower ();
+			banner.provider = Adskit.AdProvider.ADMOBMEDIATION;
+			banner.type = type;
+			banner.posX = Adskit.AdPos.CENTER_HORIZONTAL;
+			banner.posY = Adskit.AdPos.BOTTOM;
+			plugin.listPubAndroid.Add (banner);
+		}
 
 		GlobalVariables globals = new GameObject ("GlobalVariables").AddComponent<GlobalVariables> ();
 		globals.scenes = new string[] { "Loading", "Home", "Game" };
@@ -60,11 +63,11 @@ public static class Scenes
 		home.panels = new GameObject[] {
 			Panel ("PanelHome", Button.Play, Button.MoreGames, Button.OtherGames, Button.HomeFacebook, Button.HomeZALRIVIANews,
 				Button.HomeGameCenter, Button.RateTheGame, Button.HomeShare, Button.RemoveAds, Button.RestorePurchase,
-				Button.SoundButton, Button.PromoButton, Button.QuitGameYes, Button.QuitGameNo),
+				Button.SoundButton, Button.PromoButton, Button.QuitGameYes),
 			Panel ("PanelDifficulty", Button.DiffucultyEasy, Button.DiffucultyMedium, Button.DiffucultyHard, Button.BackInHome),
 			tables,
 			Panel ("PopupAchiev", Button.AndroidAchievments, Button.AndroidLeaderboard, Button.BackInHome),
-			Panel ("DialogRestorePurchases", Button.RestoreYes)
+			Panel ("DialogRestorePurchases", Button.RestoreYes, Button.QuitGameNo)
 		};
 		GameObject gameCenter = GameObject.Find ("HomeGameCenter");
 		gameCenter.AddComponent<GameCenterButton> ().sprite = gameCenter.AddComponent<UISprite> ();

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using com.unity3d.player;
 using Xunit;
 
 /// <summary>
@@ -31,8 +32,8 @@ public class ScreenTests
 	}
 
 	/// <summary>
-	/// Whether the tiles left can all be removed, trying every order; dead remembers the boards that
-	/// can't, by the tiles gone.
+	/// Whether the tiles left (all but those gone) can all be removed, trying every order; dead
+	/// remembers the boards that can't, by the tiles gone.
 	/// </summary>
 	static bool Solvable(GameObject[] all, int gone, HashSet<int> dead)
 	{
@@ -42,8 +43,10 @@ public class ScreenTests
 			return false;
 		for (int i = 0; i < all.Length; i++)
 			for (int j = i + 1; j < all.Length; j++) {
+				if ((gone & (1 << i | 1 << j)) != 0)
+					continue;
 				TileScript a = all[i].GetComponent<TileScript>(), b = all[j].GetComponent<TileScript>();
-				if ((gone & (1 << i | 1 << j)) != 0 || !a.isFree() || !b.isFree() || !a.equal(b))
+				if (!a.isFree() || !b.isFree() || !a.equal(b))
 					continue;
 				MainScript.pieces[i] = MainScript.pieces[j] = null;
 				bool solved = Solvable(all, gone | 1 << i | 1 << j, dead);
@@ -100,7 +103,9 @@ public class ScreenTests
 			"click HomeShare", "click RemoveAds", "click PromoButton", "click QuitGameYes", "click SoundButton", "click RestorePurchase");
 		Assert.True(Play.Active("DialogRestorePurchases"));
 		Assert.Equal(0f, AudioListener.volume);
-		printed += Play.Output("click RestoreYes", "click SoundButton");
+		printed += Play.Output("click QuitGameNo");
+		Assert.True(Play.Active("PanelHome"));
+		printed += Play.Output("click RestorePurchase", "click RestoreYes", "click SoundButton");
 		Assert.True(Play.Active("PanelHome"));
 		Assert.Equal(1f, AudioListener.volume);
 		foreach (string line in new string[] { "Mmusia.showMoreGames()", "Mmusia.showOtherGames()", "OpenURL https://m.facebook.com/", "Mmusia.showNews()",
@@ -169,8 +174,12 @@ public class ScreenTests
 	public void BoughtRemoveAdsHidesTheBannerAndSkipsThePopup()
 	{
 		Play.Game("Table1");
+		string paid = "{\"productId\":\"remove_ads\",\"verified\":true}";
+		Assert.Contains("not sent", Play.Output("send AndroidEventHandler onPurchase " + paid));
+		UnityPlayer.UnitySendMessage("AndroidEventHandler", "onPurchase", "{\"productId\":\"remove_ads\"}");
+		Assert.True(up.Adskit.views[0].visible && !GlobalVariables.Instance.adsRemoved);
 		// The paid answer that the store stand-in never gives.
-		Play.Output("send AndroidEventHandler onPurchase {\"productId\":\"remove_ads\"}");
+		UnityPlayer.UnitySendMessage("AndroidEventHandler", "onPurchase", paid);
 		Assert.False(up.Adskit.views[0].visible);
 		for (int i = 0; i < 4; i++)
 			Play.TapPair();
@@ -211,17 +220,28 @@ public class ScreenTests
 	}
 
 	[Fact]
-	public void ReshuffleMovesTheFacesLeft()
+	public void ReshuffleDealsTheFacesLeftSoTheBoardClears()
 	{
 		Play.Game("Table2");
-		Play.TapPair();
+		// Each face on two tiles; once 12 and 13 go, the free tiles 0, 3, 14 and 15 all differ.
+		int[] faces = { 3, 3, 4, 4, 5, 5, 6, 6, 1, 7, 7, 2, 8, 8, 1, 2 };
+		for (int i = 0; i < faces.Length; i++)
+			Play.Tile(i).TileID = faces[i];
+		Play.Output("tap 12", "tap 13");
+		Assert.True(Play.Active("PopupNoMoreMatches"));
 		List<int> before = IdsLeft();
 		Play.Output("click ReShuffle");
 		Assert.True(Play.Active("PopupShuffle"));
-		Play.Output("click UseShuffleNo", "click ReShuffle", "click UseShuffleYes");
-		Assert.False(Play.Active("PopupShuffle"));
-		Assert.Equal(before, IdsLeft());
-		Assert.Equal(14, Left().Count);
+		Play.Output("click UseShuffleNo");
+		for (int shuffle = 0; shuffle < 10; shuffle++) {
+			Play.Output("click ReShuffle", "click UseShuffleYes", "frames 20");
+			Assert.False(Play.Active("PopupShuffle") || Play.Active("PopupNoMoreMatches"));
+			Assert.Equal(before, IdsLeft());
+			Assert.True(Solvable((GameObject[])MainScript.pieces.Clone(), 1 << 12 | 1 << 13, new HashSet<int>()));
+		}
+		for (int i = 0; i < 7; i++)
+			Play.TapPair();
+		Assert.Equal(MainScript.gameStatut.win, Play.Main.gameIs);
 	}
 
 	[Fact]
@@ -229,7 +249,7 @@ public class ScreenTests
 	{
 		Play.Game("Table1");
 		int[] pair = Play.TapPair();
-		Play.Output("click BackInGame");
+		Play.Output("click ReShuffle", "click UseShuffleYes", "click BackInGame");
 		Assert.True(Play.Tile(pair[0]).isFree() && Play.Tile(pair[1]).isFree());
 		Assert.Equal(8, Left().Count);
 	}
@@ -326,16 +346,21 @@ public class ScreenTests
 	}
 
 	[Fact]
-	public void PubChooserClassesDevicesByScreen()
+	public void PubChooserClassesDevicesByScreenAndTheStartAddsTheirBanner()
 	{
 		int[][] screens = { new int[] { 480, 800, 240 }, new int[] { 600, 1024, 160 }, new int[] { 800, 1280, 160 } };
 		List<PubChooser.DeviceType> types = new List<PubChooser.DeviceType>();
+		List<string> banners = new List<string>();
 		foreach (int[] screen in screens) {
+			up.Adskit.views.Clear();
 			Host.SetScreen(screen[0], screen[1], screen[2]);
+			Program.Start();
 			types.Add(PubChooser.getDeviceType());
+			banners.Add(Assert.Single(up.Adskit.views).id);
 		}
 		Host.SetScreen(480, 800, 240);
 		Assert.Equal(new PubChooser.DeviceType[] { PubChooser.DeviceType.Phone, PubChooser.DeviceType.SmallTablet, PubChooser.DeviceType.BigTablet }, types);
+		Assert.Equal(new string[] { "banner", "leaderboard", "smartbanner" }, banners);
 	}
 
 	[Fact]

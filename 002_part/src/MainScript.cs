@@ -197,7 +197,8 @@ public class MainScript : MonoBehaviour
   }
 
   /// <summary>
-  /// The tiles left swap their faces at random; the same faces stay on the board.
+  /// The faces of the tiles left are dealt again over them with the smart shuffle, so the board
+  /// can still be cleared; the same faces stay on the board.
   /// </summary>
   public void validReShuffle()
   {
@@ -206,15 +207,13 @@ public class MainScript : MonoBehaviour
     clearSelection();
     usedShuffle = true;
     List<TileScript> tiles = tilesLeft();
-    List<int> ids = new List<int>();
+    List<int> faces = new List<int>();
     foreach (TileScript tile in tiles)
-      ids.Add(tile.TileID);
-    foreach (TileScript tile in tiles)
-    {
-      int k = Random.Range(0, ids.Count);
-      tile.TileID = ids[k];
-      ids.RemoveAt(k);
-    }
+      faces.Add(tile.TileID);
+    // Tiles go and come back in matching pairs, so each ID, and each group of IDs that match, counts
+    // an even number of tiles left: sorted, the faces go two by two in matching pairs.
+    faces.Sort();
+    deal(tiles, faces);
     refreshGray();
     if (findFreePair() == null)
       PopupNoMoreMatches.SetActiveRecursively(true);
@@ -323,7 +322,16 @@ public class MainScript : MonoBehaviour
     gameIs = gameStatut.playing;
     foreach (GameObject popup in new GameObject[] { PopupHint, PopupShuffle, PopupNoMoreMatches, PopupRemoveAds, PanelGoodJob, PanelGameOver })
       popup.SetActiveRecursively(false);
-    deal();
+    List<int> faces = new List<int>();
+    while (faces.Count < pieces.Length)
+    {
+      // Kinds 0 to 33 are two tiles of one ID; 34 to 37 two IDs of a group that match each other.
+      int kind = Random.Range(0, 38);
+      int id = kind < 34 ? kind + 1 : 35 + (kind - 34) * 2;
+      faces.Add(id);
+      faces.Add(kind < 34 ? id : id + 1);
+    }
+    deal(tilesLeft(), faces);
     refreshGray();
   }
 
@@ -352,13 +360,45 @@ public class MainScript : MonoBehaviour
   }
 
   /// <summary>
-  /// The smart shuffle: each pair goes to two tiles that are free once the pairs dealt before it
-  /// are gone (e false), so taking the pairs in the order dealt clears the board. A deal that finds
-  /// fewer than two free tiles starts again.
+  /// The smart shuffle: faces, two by two a matching pair, go in a random order to pairs of tiles
+  /// that are free once the pairs dealt before them are gone (e false), so taking the pairs in the
+  /// order dealt clears the board. After 100 orders that run out of free tiles, the tiles keep
+  /// their faces.
   /// </summary>
-  private void deal()
+  private void deal(List<TileScript> tiles, List<int> faces)
   {
-    List<TileScript> left = tilesLeft();
+    // isFreeSmartShuffle reads each neighbour through pieces: the removed tiles stand there, gone,
+    // while the order is found.
+    foreach (TileScript tile in removed)
+    {
+      tile.e = false;
+      pieces[tile.index] = tile.gameObject;
+    }
+    List<TileScript> order = new List<TileScript>();
+    for (int tries = 0; tries < 100 && order.Count < tiles.Count; tries++)
+      order = freeOrder(tiles);
+    foreach (TileScript tile in removed)
+      pieces[tile.index] = null;
+    if (order.Count < tiles.Count)
+      return;
+    List<int> pairs = new List<int>(faces);
+    for (int i = 0; i < order.Count; i += 2)
+    {
+      int k = Random.Range(0, pairs.Count / 2) * 2;
+      order[i].TileID = pairs[k];
+      order[i + 1].TileID = pairs[k + 1];
+      pairs.RemoveRange(k, 2);
+    }
+  }
+
+  /// <summary>
+  /// The tiles two by two, each pair free once the pairs before it are gone; it stops short where
+  /// fewer than two tiles are free.
+  /// </summary>
+  private List<TileScript> freeOrder(List<TileScript> tiles)
+  {
+    List<TileScript> left = new List<TileScript>(tiles);
+    List<TileScript> order = new List<TileScript>();
     foreach (TileScript tile in left)
       tile.e = true;
     while (left.Count > 0)
@@ -368,25 +408,17 @@ public class MainScript : MonoBehaviour
         if (tile.isFreeSmartShuffle())
           free.Add(tile);
       if (free.Count < 2)
+        return order;
+      for (int n = 0; n < 2; n++)
       {
-        deal();
-        return;
+        TileScript tile = free[Random.Range(0, free.Count)];
+        free.Remove(tile);
+        left.Remove(tile);
+        tile.e = false;
+        order.Add(tile);
       }
-      // Kinds 0 to 33 are two tiles of one ID; 34 to 37 two IDs of a group that match each other.
-      int kind = Random.Range(0, 38);
-      int id = kind < 34 ? kind + 1 : 35 + (kind - 34) * 2;
-      dealTo(free, left, id);
-      dealTo(free, left, kind < 34 ? id : id + 1);
     }
-  }
-
-  private void dealTo(List<TileScript> free, List<TileScript> left, int id)
-  {
-    TileScript tile = free[Random.Range(0, free.Count)];
-    free.Remove(tile);
-    left.Remove(tile);
-    tile.e = false;
-    tile.TileID = id;
+    return order;
   }
 
   private TileScript[] findFreePair()

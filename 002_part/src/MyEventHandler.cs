@@ -12,7 +12,7 @@ public class MyEventHandler : AndroidPlugin.EventHandler
 
 	public override void onPurchase(AndroidPlugin.Inapp.PurchaseDetails details)
 	{
-		PluginScript.Instance.transaction(true, InAppType.NonConsumable, details.productId);
+		PluginScript.Instance.transaction(details.verified, InAppType.NonConsumable, details.productId);
 	}
 
 	public override void onPurchaseFailed(string productId)
