@@ -206,7 +206,9 @@ public class PluginTests
 		GameServices.Achievements.unlock("a1");
 		GameServices.Achievements.increment("a2", 3);
 		GameServices.Leaderboards.submitScore("board", 5000000000L);
-		GameServices.AppState.updateImmediate(1, new byte[] { 1, 2 });
+		byte[] data = { 1, 2 };
+		GameServices.AppState.updateImmediate(1, data);
+		data[0] = 9;
 		GameServices.AppState.load(1);
 		string printed = Play.Output(delegate {
 			GameServices.Achievements.show();

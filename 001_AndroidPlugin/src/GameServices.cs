@@ -20,12 +20,18 @@ namespace AndroidPlugin
 		/// </summary>
 		public static void signIn()
 		{
-			Native.CallVoid(CN, "signIn");
+			AndroidJNI.AttachCurrentThread ();
+			IntPtr cls = AndroidJNI.FindClass (CN);
+			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "signIn", "()V");
+			AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 		}
 
 		public static void signOut()
 		{
-			Native.CallVoid(CN, "signOut");
+			AndroidJNI.AttachCurrentThread ();
+			IntPtr cls = AndroidJNI.FindClass (CN);
+			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "signOut", "()V");
+			AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 		}
 
 		public static class Achievements
@@ -53,7 +59,10 @@ namespace AndroidPlugin
 
 			public static void show()
 			{
-				Native.CallVoid(CN, "showAchievements");
+				AndroidJNI.AttachCurrentThread ();
+				IntPtr cls = AndroidJNI.FindClass (CN);
+				IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showAchievements", "()V");
+				AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 			}
 		}
 
@@ -75,7 +84,10 @@ namespace AndroidPlugin
 
 			public static void showAll()
 			{
-				Native.CallVoid(CN, "showLeaderboards");
+				AndroidJNI.AttachCurrentThread ();
+				IntPtr cls = AndroidJNI.FindClass (CN);
+				IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showLeaderboards", "()V");
+				AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 			}
 		}
 

@@ -9,17 +9,26 @@ namespace AndroidPlugin
 
 		public static void showMoreGames()
 		{
-			Native.CallVoid(CN, "showMoreGames");
+			AndroidJNI.AttachCurrentThread ();
+			IntPtr cls = AndroidJNI.FindClass (CN);
+			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showMoreGames", "()V");
+			AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 		}
 
 		public static void showOtherGames()
 		{
-			Native.CallVoid(CN, "showOtherGames");
+			AndroidJNI.AttachCurrentThread ();
+			IntPtr cls = AndroidJNI.FindClass (CN);
+			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showOtherGames", "()V");
+			AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 		}
 
 		public static void showNews()
 		{
-			Native.CallVoid(CN, "showNews");
+			AndroidJNI.AttachCurrentThread ();
+			IntPtr cls = AndroidJNI.FindClass (CN);
+			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showNews", "()V");
+			AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 		}
 
 		/// <summary>
@@ -27,12 +36,18 @@ namespace AndroidPlugin
 		/// </summary>
 		public static void startAsk4Rate()
 		{
-			Native.CallVoid(CN, "startAsk4Rate");
+			AndroidJNI.AttachCurrentThread ();
+			IntPtr cls = AndroidJNI.FindClass (CN);
+			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "startAsk4Rate", "()V");
+			AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 		}
 
 		public static void showAsk4Rate()
 		{
-			Native.CallVoid(CN, "showAsk4Rate");
+			AndroidJNI.AttachCurrentThread ();
+			IntPtr cls = AndroidJNI.FindClass (CN);
+			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showAsk4Rate", "()V");
+			AndroidJNI.CallStaticVoidMethod(cls, mid, new jvalue[0]);
 		}
 	}
 }

@@ -52,9 +52,12 @@ namespace UnityEngine
 			return bytes == null ? IntPtr.Zero : Ref (bytes);
 		}
 
+		/// <summary>
+		/// A copy, as JNI makes a new Java array.
+		/// </summary>
 		public static IntPtr ToByteArray (byte[] array)
 		{
-			return array == null ? IntPtr.Zero : Ref (array);
+			return array == null ? IntPtr.Zero : Ref (array.Clone ());
 		}
 
 		public static bool CallStaticBooleanMethod (IntPtr clazz, IntPtr methodID, jvalue[] args)
