@@ -63,7 +63,7 @@ public static class Scenes
 		home.panels = new GameObject[] {
 			Panel ("PanelHome", Button.Play, Button.MoreGames, Button.OtherGames, Button.HomeFacebook, Button.HomeZALRIVIANews,
 				Button.HomeGameCenter, Button.RateTheGame, Button.HomeShare, Button.RemoveAds, Button.RestorePurchase,
-				Button.SoundButton, Button.PromoButton, Button.QuitGameYes),
+				Button.SoundButton, Button.PromoButton, Button.QuitGameYes, Button.QuitGameNo),
 			Panel ("PanelDifficulty", Button.DiffucultyEasy, Button.DiffucultyMedium, Button.DiffucultyHard, Button.BackInHome),
 			tables,
 			Panel ("PopupAchiev", Button.AndroidAchievments, Button.AndroidLeaderboard, Button.BackInHome),
