@@ -327,6 +327,9 @@ public class ScreenTests
 		Play.Output("screen 800 480 240");
 		Assert.True(Play.Active("TextureTilesArrowLandscape") && !Play.Active("TextureTilesArrowPortrait"));
 		Assert.Equal(480, GameObject.Find("Tutorial").GetComponent<UIRoot>().manualHeight);
+		// Back to the start's shape: the portrait arrow comes back.
+		Play.Output("screen 480 800 240");
+		Assert.True(Play.Active("TextureTilesArrowPortrait") && !Play.Active("TextureTilesArrowLandscape"));
 		Play.Output("click TutoPrevious");
 		Assert.True(Play.Active("Texture2FingersPinch"));
 		Play.Output("click TutoClose");

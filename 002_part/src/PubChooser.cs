@@ -49,6 +49,9 @@ public static class PubChooser
 	{
 		try
 		{
+			// An unknown dpi is reported as 0: fall back to a phone.
+			if (Screen.dpi <= 0f)
+				return false;
 			float h_inches = Screen.width / Screen.dpi;
 			float v_inches = Screen.height / Screen.dpi;
 			double diag = Mathf.Sqrt((h_inches * h_inches) + (v_inches * v_inches));

@@ -50,8 +50,8 @@ public class TutoManager : MonoBehaviour
   private float ratio;
 
   /// <summary>
-  /// Ratio is stored only here and never updated in Update, so once the screen shape differs from
-  /// startup the arrow check runs every frame.
+  /// Ratio is first stored here; Update stores each new screen shape, so the arrow is swapped at
+  /// every rotation.
   /// </summary>
   void Start()
   {
@@ -73,6 +73,7 @@ public class TutoManager : MonoBehaviour
     float ratioTMP = Screen.width / (float)Screen.height;
     if (ratio != ratioTMP)
     {
+      ratio = ratioTMP;
       // Only the tiles step has an orientation-specific arrow; other steps use one texture for
       // both.
       if (step == enumStep.TutoTiles)
