@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 14 to 23: the game's bridge, PluginScript, as the example's loading scene sets it up.
+/// The game's bridge, PluginScript, as the example's loading scene sets it up.
 /// </summary>
 public class BridgeTests
 {

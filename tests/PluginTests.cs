@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 13: the plugin's public calls through the JNI stand-in.
+/// The plugin's public calls through the JNI stand-in.
 /// </summary>
 public class PluginTests
 {

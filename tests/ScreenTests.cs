@@ -4,7 +4,7 @@ using com.unity3d.player;
 using Xunit;
 
 /// <summary>
-/// Jobs 24 to 38: the game's screens through the example's typed commands.
+/// The game's screens through the example's typed commands.
 /// </summary>
 public class ScreenTests
 {

@@ -110,7 +110,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "setKeywords", "(ILjava/lang/String;)V");
 			jvalue[] jArgs = new jvalue[2];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			// Keywords cross JNI as one comma-joined string, so a keyword that itself holds a
 			// comma is split natively; {"a","b"} becomes "a,b". A null array throws here in
 			// string.Join before any JNI call.
@@ -124,7 +124,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "setInterstitialKeywords", "(ILjava/lang/String;)V");
 			jvalue[] jArgs = new jvalue[2];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			// Same joining rule as setKeywords, so the same comma limit applies to interstitial
 			// keywords.
 			jArgs[1].l = AndroidJNI.NewStringUTF(string.Join(",", keywords));
@@ -137,7 +137,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showAds", "(I)V");
 			jvalue[] jArgs = new jvalue[1];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}
 
@@ -147,7 +147,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "hideAds", "(I)V");
 			jvalue[] jArgs = new jvalue[1];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}
 
@@ -160,7 +160,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "moveAds", "(II)V");
 			jvalue[] jArgs = new jvalue[2];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			jArgs[1].i = (int)align;
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}
@@ -171,7 +171,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "requeryAds", "(I)V");
 			jvalue[] jArgs = new jvalue[1];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}
 
@@ -191,7 +191,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "preloadInterstitialAd", "(I)V");
 			jvalue[] jArgs = new jvalue[1];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}
 
@@ -201,7 +201,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "showInterstitialAd", "(I)V");
 			jvalue[] jArgs = new jvalue[1];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}
 
@@ -319,7 +319,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "isVideoLoaded", "(I)Z");
 			jvalue[] jArgs = new jvalue[1];
-			jArgs[0].i = (int)pIndex;
+			jArgs[0].i = pIndex;
 			return AndroidJNI.CallStaticBooleanMethod(cls, mid, jArgs);
 		}
 	}

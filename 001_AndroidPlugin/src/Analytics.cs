@@ -44,7 +44,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "trackStat", "(ILjava/lang/String;)V");
 			jvalue[] jArgs = new jvalue[2];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			jArgs[1].l = AndroidJNI.NewStringUTF(value);
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}
@@ -59,7 +59,7 @@ namespace AndroidPlugin
 			IntPtr cls = AndroidJNI.FindClass (CN);
 			IntPtr mid = AndroidJNI.GetStaticMethodID(cls, "trackDim", "(ILjava/lang/String;)V");
 			jvalue[] jArgs = new jvalue[2];
-			jArgs[0].i = (int)index;
+			jArgs[0].i = index;
 			jArgs[1].l = AndroidJNI.NewStringUTF(value);
 			AndroidJNI.CallStaticVoidMethod(cls, mid, jArgs);
 		}

@@ -295,18 +295,17 @@ public class InGameGUIButton : MonoBehaviour
       case enumButtonType.HomeShare:
         // The localised Share text uses %1s for the game name and %2s for the link; each build
         // inserts its own short link.
-        string msg = "Share";
-        string msg2 = TextManager.GetText(msg);
-        msg2 = msg2.Replace("%1s", TextManager.GetText("Mahjong 2"));
+        string msg = TextManager.GetText("Share");
+        msg = msg.Replace("%1s", TextManager.GetText("Mahjong 2"));
         if(PluginScript.Instance.getPName() == "com.renrivan.game.Mahjong2.ClassRoom")
 				{
-          msg2 = msg2.Replace("%2s", googlClassroom);
+          msg = msg.Replace("%2s", googlClassroom);
 				}
 				else
 				{
-          msg2 = msg2.Replace("%2s", googl);
+          msg = msg.Replace("%2s", googl);
 				}
-        PluginScript.Instance.share(msg2, TextManager.GetText("app_name"), TextManager.GetText("app_name"), "http://m.gamestudio.example/Mahjong2Classroom");
+        PluginScript.Instance.share(msg, TextManager.GetText("app_name"), TextManager.GetText("app_name"), "http://m.gamestudio.example/Mahjong2Classroom");
         PluginScript.Instance.track("Home/Share");
         break;
       case enumButtonType.RemoveAds:

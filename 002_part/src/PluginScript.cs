@@ -390,7 +390,7 @@ public class PluginScript : MonoBehaviour
 			return;
 		
 		// score is widened to long.
-		AndroidPlugin.GameServices.Leaderboards.submitScore(listLeaderboards[idLeaderboard].idAndroid, (long)score);
+		AndroidPlugin.GameServices.Leaderboards.submitScore(listLeaderboards[idLeaderboard].idAndroid, score);
 	}
 
 	public void showLeaderboardAchievements()

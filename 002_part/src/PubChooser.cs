@@ -34,10 +34,10 @@ public static class PubChooser
 	{
 		try
 		{
-			float poucesUnityWidth = Mathf.Min(Screen.width, Screen.height);
+			float shortSide = Mathf.Min(Screen.width, Screen.height);
 			// Pixels per dp on a 160 dpi baseline: at 320 dpi, 728 dp needs 1456 px.
-			float poucesReal = Screen.dpi / 160.0f;
-			return poucesUnityWidth >= PubChooser.tabletMoPubSize * poucesReal;
+			float pixelsPerDp = Screen.dpi / 160.0f;
+			return shortSide >= PubChooser.tabletMoPubSize * pixelsPerDp;
 		}
 		catch (Exception)
 		{

@@ -17,7 +17,7 @@ public class RatioFix : MonoBehaviour
 		resolutions = Screen.resolutions;
 		float targetaspect = 16f / 9f;
 		// Uses the last entry of Screen.resolutions, not the current window size.
-		float windowaspect = (float)resolutions[resolutions.Length-1].width / (float)resolutions[resolutions.Length-1].height;
+		float windowaspect = (float)resolutions[resolutions.Length-1].width / resolutions[resolutions.Length-1].height;
 		// Below 1 letterboxes, otherwise pillarboxes. At 4:3, scaleheight is 0.75, giving height
 		// 0.75 and y 0.125.
 		float scaleheight = windowaspect / targetaspect;

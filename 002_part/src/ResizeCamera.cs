@@ -10,10 +10,9 @@ public class ResizeCamera : MonoBehaviour {
   }
   
   void Update () {
-    float tmpRationScreen = Screen.width / (float)Screen.height;
     // Exact float comparison is enough here: both sides come from the same integer division, so an
     // unchanged screen gives an identical value.
-    if(ratioScreen != tmpRationScreen)
+    if(ratioScreen != Screen.width / (float)Screen.height)
     {
       setOrientation();
     }

@@ -60,22 +60,22 @@ public class TileScript : MonoBehaviour
   /// </summary>
   public bool isFree()
   {
-    if (isNoDep(4))
+    if (hasDep(4))
       return false;
-    if(isNoDep(0) && isNoDep(2))
+    if(hasDep(0) && hasDep(2))
       return false;
-    if(isNoDep(1) && isNoDep(3))
+    if(hasDep(1) && hasDep(3))
       return false;
     return true;
   }
 
   /// <summary>
-  /// Despite its name this returns true when at least one tile listed in that direction is still on
-  /// the board (non-null in MainScript.pieces).
+  /// True when at least one tile listed on that side is still on the board (non-null in
+  /// MainScript.pieces).
   /// </summary>
-  private bool isNoDep(int py)
+  private bool hasDep(int side)
   { 
-    Layout.Lock dep = coord.d[py];
+    Layout.Lock dep = coord.d[side];
     int count = dep.count;
     for(int i = 0; i < count; i++)
     { 
@@ -91,18 +91,18 @@ public class TileScript : MonoBehaviour
   /// </summary>
   public bool isFreeSmartShuffle()
   {
-    if (isNoDepSmartShuffle(4))
+    if (hasDepSmartShuffle(4))
       return false;
-    if(isNoDepSmartShuffle(0) && isNoDepSmartShuffle(2))
+    if(hasDepSmartShuffle(0) && hasDepSmartShuffle(2))
       return false;
-    if(isNoDepSmartShuffle(1) && isNoDepSmartShuffle(3))
+    if(hasDepSmartShuffle(1) && hasDepSmartShuffle(3))
       return false;
     return true;
   }
 
-  private bool isNoDepSmartShuffle(int py)
+  private bool hasDepSmartShuffle(int side)
   { 
-    Layout.Lock dep = coord.d[py];
+    Layout.Lock dep = coord.d[side];
     int count = dep.count;
     for(int i = 0; i < count; i++)
     { 
@@ -123,13 +123,13 @@ public class TileScript : MonoBehaviour
     if (num > 41)
       num = 41;
     Transform child = PlaneObj.transform;
-    MeshFilter cMf = child.GetComponent<MeshFilter>();
-    Mesh mesh = cMf.mesh;
+    MeshFilter meshFilter = child.GetComponent<MeshFilter>();
+    Mesh mesh = meshFilter.mesh;
     float col_size = 0.16666667f, row_size = 0.14285715f;
-    float left = (float)(num % 6) * col_size;
+    float left = (num % 6) * col_size;
     // Rows count down from the top: num 0 gives left 0, down 6/7, so the top-left cell; num 41
     // gives column 5, row 0.
-    float down = (float)(6 - num / 6) * row_size;
+    float down = (6 - num / 6) * row_size;
     float right = left + col_size;
     float up = down + row_size; 
     // UV order must match the plane mesh vertex order or the face appears mirrored or rotated.
